@@ -5,8 +5,8 @@
 namespace System.Workflow.ComponentModel
 {
     using System;
-    using System.Collections.ObjectModel;
     using System.Collections.Generic;
+    using System.Collections.ObjectModel;
     using System.Linq;
     using System.Workflow.Activities;
     using System.Workflow.ComponentModel.Serialization;
