@@ -63,7 +63,7 @@ namespace MIBERA.Tests
             this.host.DocumentService.Approve(instance.InstanceId);
 
             Assert.Equal(DocumentStatus.Approved, this.document.Status);
-            Assert.Equal(((object)5, (object)"EMPLOYEEA"), Requisition("2"));
+            Assert.Equal((5, "EMPLOYEEA"), Requisition("2"));
             DatabaseActivity database = (DatabaseActivity)instance.GetWorkflowDefinition().GetActivityByName("databaseActivity1");
             Assert.Equal(1, database.RowsAffected);
             Assert.Equal(2, database.DataSet.Tables["Table"].Rows[0]["ID"]);
