@@ -10,8 +10,8 @@ namespace MIBERA.Tests
     using Xunit;
 
     /// <summary>
-    /// The jobs through MyWorkflow as the example's host joins it, on the ERP stand-in that
-    /// ERP_CONNECTION names.
+    /// Submit, Approve and Reject through MyWorkflow as the example's host starts it, on the ERP
+    /// stand-in that ERP_CONNECTION names.
     /// </summary>
     public class WorkflowTests
     {
